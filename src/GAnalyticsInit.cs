@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GAnalyticsInit : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}
