@@ -26,6 +26,10 @@ public static class Consts
     public static float GSPEEDFEVERENEMYAIM = 0.80f;
     public static int STEPBONUS = 7;
     public static float COOLDOWN = 0.4f;
+    /// <summary>
+    /// A bullet hits a target that stands within this many units of it.
+    /// </summary>
+    public static float HITDISTANCE = 1f;
     public static Vector3 CENTEROFARENA = Vector3.zero;
     /// <summary>
     /// Colour palettes indexed per level; both arrays hold eight entries, so an index must stay

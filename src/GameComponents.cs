@@ -162,3 +162,187 @@ public sealed class ViewComponent : IComponent {
 }
 
 #endregion
+
+#region Components that GameEntity names
+
+[Game]
+public sealed class Animation : IComponent {
+}
+
+[Game]
+public sealed class AnimShoot : IComponent {
+}
+
+[Game]
+public sealed class AssetComponent : IComponent {
+	public string name;
+}
+
+[Game]
+public sealed class AssetGunComponent : IComponent {
+	public string name;
+}
+
+[Game]
+public sealed class BulletComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class BulletSalveComponent : IComponent {
+	public int count;
+}
+
+[Game, Unique]
+public sealed class CameraComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class ChangeToGameOverComponent : IComponent {
+	public float timer;
+}
+
+[Game]
+public sealed class CheckGameOverComponent : IComponent {
+	public float timer;
+}
+
+[Game, Unique]
+public sealed class ClearAllGameObjectComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class CoinsComponent : IComponent {
+	public int value;
+}
+
+[Game]
+public sealed class CoinsListenerComponent : IComponent {
+	public ICoinsListener listener;
+}
+
+[Game]
+public sealed class ColorComponent : IComponent {
+	public Color value;
+}
+
+[Game]
+public sealed class CreateBulletComponent : IComponent {
+	public float timer;
+	public Vector3 position, direction;
+	public string owner;
+	public int strength;
+}
+
+[Game, Unique]
+public sealed class CreatePatternsComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class CreateRandomObjectsComponent : IComponent {
+}
+
+[Game]
+public sealed class DestroyComponent : IComponent {
+}
+
+[Game]
+public sealed class DiyingComponent : IComponent {
+}
+
+[Game]
+public sealed class EndRotationComponent : IComponent {
+}
+
+[Game]
+public sealed class EnemyComponent : IComponent {
+}
+
+[Game]
+public sealed class EquippedGunComponent : IComponent {
+	public Gun value;
+}
+
+[Game]
+public sealed class ExecuteGameOverComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class FeverComponent : IComponent {
+	public bool active;
+	public int count;
+	public int salveNumber;
+}
+
+[Game]
+public sealed class FeverListenerComponent : IComponent {
+	public IFeverListener listener;
+}
+
+[Game]
+public sealed class FireComponent : IComponent {
+	public GameEntity shooter;
+}
+
+[Game]
+public sealed class FxFeverAuraComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class GameDifficultyComponent : IComponent {
+	public int value;
+}
+
+[Game, Unique]
+public sealed class GameLevelComponent : IComponent {
+	public Level value;
+}
+
+[Game, Unique]
+public sealed class GameSpeedComponent : IComponent {
+	public float value;
+}
+
+[Game, Unique]
+public sealed class GameStateComponent : IComponent {
+	public EnumDict.GameState value;
+}
+
+[Game]
+public sealed class GameStateListenerComponent : IComponent {
+	public IGameStateListener listener;
+}
+
+[Game]
+public sealed class HealthComponent : IComponent {
+	public int value;
+}
+
+[Game]
+public sealed class HittingByPlayerComponent : IComponent {
+}
+
+[Game]
+public sealed class HostageComponent : IComponent {
+}
+
+[Game, Unique]
+public sealed class LevelPlayerShootComponent : IComponent {
+	public int value;
+}
+
+[Game]
+public sealed class LevelPlayerShootListenerComponent : IComponent {
+	public ILevelPlayerShootListener listener;
+}
+
+[Game, Unique]
+public sealed class LevelScoreComponent : IComponent {
+	public int value;
+}
+
+[Game]
+public sealed class LevelScoreListenerComponent : IComponent {
+	public ILevelScoreListener listener;
+}
+
+#endregion
