@@ -209,8 +209,6 @@ namespace Entitas
             _componentPools = new Stack<IComponent>[totalComponents];
         }
 
-        public ContextInfo contextInfo { get { return _contextInfo; } }
-
         public int count { get { return _entities.Count; } }
 
         public TEntity CreateEntity()
@@ -220,11 +218,6 @@ namespace Entitas
             _aercFactory(entity);
             _entities.Add(entity);
             return entity;
-        }
-
-        public TEntity[] GetEntities()
-        {
-            return _entities.ToArray();
         }
 
         /// <summary>
