@@ -360,7 +360,7 @@ namespace Entitas
 
         public static IAllOfMatcher<TEntity> AllOf(params IMatcher<TEntity>[] matchers)
         {
-            return WithNames(AllOf(matchers.SelectMany(m => m.indices).ToArray()), matchers);
+            return new Matcher<TEntity>(IndicesOf(matchers), new int[0]) { componentNames = NamesOf(matchers) };
         }
 
         public static IAnyOfMatcher<TEntity> AnyOf(params int[] indices)
@@ -370,14 +370,17 @@ namespace Entitas
 
         public static IAnyOfMatcher<TEntity> AnyOf(params IMatcher<TEntity>[] matchers)
         {
-            return WithNames(AnyOf(matchers.SelectMany(m => m.indices).ToArray()), matchers);
+            return new Matcher<TEntity>(new int[0], IndicesOf(matchers)) { componentNames = NamesOf(matchers) };
         }
 
-        static T WithNames<T>(T matcher, IMatcher<TEntity>[] matchers)
+        static int[] IndicesOf(IMatcher<TEntity>[] matchers)
         {
-            var first = matchers.OfType<Matcher<TEntity>>().FirstOrDefault(m => m.componentNames != null);
-            ((Matcher<TEntity>)(object)matcher).componentNames = first == null ? null : first.componentNames;
-            return matcher;
+            return matchers.SelectMany(m => m.indices).ToArray();
+        }
+
+        static string[] NamesOf(IMatcher<TEntity>[] matchers)
+        {
+            return matchers.OfType<Matcher<TEntity>>().Select(m => m.componentNames).FirstOrDefault(names => names != null);
         }
 
         public bool Matches(TEntity entity)
