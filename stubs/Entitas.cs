@@ -342,6 +342,7 @@ namespace Entitas
     {
         readonly int[] _allOfIndices;
         readonly int[] _anyOfIndices;
+        readonly int[] _indices;
 
         public string[] componentNames { get; set; }
 
@@ -349,9 +350,10 @@ namespace Entitas
         {
             _allOfIndices = allOfIndices.Distinct().OrderBy(i => i).ToArray();
             _anyOfIndices = anyOfIndices.Distinct().OrderBy(i => i).ToArray();
+            _indices = _allOfIndices.Union(_anyOfIndices).ToArray();
         }
 
-        public int[] indices { get { return _allOfIndices.Concat(_anyOfIndices).Distinct().ToArray(); } }
+        public int[] indices { get { return _indices; } }
 
         public static IAllOfMatcher<TEntity> AllOf(params int[] indices)
         {
