@@ -1,5 +1,4 @@
 using Entitas;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -18,7 +17,7 @@ public sealed class ChangeToGameOverSystem : IExecuteSystem
     {
         var entity = _context.changeToGameOverEntity;
         if (entity == null || entity.isExecuteGameOver) return;
-        float timer = entity.changeToGameOver.timer - Time.deltaTime * _context.gameSpeed.value;
+        float timer = entity.changeToGameOver.timer - _context.DeltaTime();
         if (timer > 0)
         {
             entity.ReplaceChangeToGameOver(timer);

@@ -1,6 +1,5 @@
 using System.Linq;
 using Entitas;
-using UnityEngine;
 
 /// <summary>
 /// While playing, when the player is out of shots with nothing of its own left in flight and
@@ -36,7 +35,7 @@ public sealed class CheckGameOverSystem : IExecuteSystem
             }
             return;
         }
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var check in _checks.GetEntities())
         {
             if (check.checkGameOver.timer <= 0) continue;

@@ -18,7 +18,7 @@ public sealed class CreateBulletSystem : IExecuteSystem
 
     public void Execute()
     {
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var entity in _createBullets.GetEntities())
         {
             var createBullet = entity.createBullet;

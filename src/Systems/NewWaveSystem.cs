@@ -1,5 +1,4 @@
 using Entitas;
-using UnityEngine;
 
 /// <summary>
 /// While playing, a stage left without enemies starts a NewWave; when it runs out the next stage
@@ -31,7 +30,7 @@ public sealed class NewWaveSystem : IExecuteSystem
             _context.CreateEntity().AddNewWave(Consts.TIMERNEWWAVE);
             return;
         }
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var newWave in _newWaves.GetEntities())
         {
             float timer = newWave.newWave.timer - deltaTime;

@@ -1,5 +1,4 @@
 using Entitas;
-using UnityEngine;
 
 /// <summary>
 /// Counts the player's pause down and takes it away at zero.
@@ -17,7 +16,7 @@ public sealed class PausePlayerRotateSystem : IExecuteSystem
 
     public void Execute()
     {
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var entity in _paused.GetEntities())
         {
             float timer = entity.pausePlayerRotate.timer - deltaTime;

@@ -18,7 +18,7 @@ public sealed class RotateAroundSystem : IExecuteSystem
 
     public void Execute()
     {
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var entity in _orbiting.GetEntities())
         {
             var turn = Quaternion.Euler(0, entity.rotateAround.speed * deltaTime, 0);

@@ -18,7 +18,7 @@ public sealed class RotateSystem : IExecuteSystem
 
     public void Execute()
     {
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var entity in _rotating.GetEntities())
         {
             if (entity.hasPausePlayerRotate) continue;

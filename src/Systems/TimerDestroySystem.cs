@@ -1,5 +1,4 @@
 using Entitas;
-using UnityEngine;
 
 /// <summary>
 /// Counts each destroy timer down in gameplay time and flags the entity Destroy at zero.
@@ -17,7 +16,7 @@ public sealed class TimerDestroySystem : IExecuteSystem
 
     public void Execute()
     {
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var entity in _timers.GetEntities())
         {
             float timer = entity.timerDestroy.timer - deltaTime;

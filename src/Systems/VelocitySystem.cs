@@ -1,5 +1,4 @@
 using Entitas;
-using UnityEngine;
 
 /// <summary>
 /// Moves each entity with a velocity.
@@ -17,7 +16,7 @@ public sealed class VelocitySystem : IExecuteSystem
 
     public void Execute()
     {
-        float deltaTime = Time.deltaTime * _context.gameSpeed.value;
+        float deltaTime = _context.DeltaTime();
         foreach (var entity in _moving.GetEntities())
         {
             entity.ReplacePosition(entity.position.value + entity.velocity.value * deltaTime);
