@@ -7,9 +7,8 @@ public class GameController : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // With vSync on, targetFrameRate is ignored on most platforms, so the frame cap depends on
-        // vSync.
-        QualitySettings.vSyncCount = 1;
+        // vSync off, as with vSync on targetFrameRate is ignored on most platforms.
+        QualitySettings.vSyncCount = 0;
         Application.targetFrameRate = 30; //Never draw more than 30 fps
     }
 

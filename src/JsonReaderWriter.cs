@@ -92,12 +92,12 @@ public class JsonReaderWriter
     }
 
     /// <summary>
-    /// Saves under Environment.CurrentDirectory while ReadContents reads under persistentDataPath,
-    /// so the two paths differ outside the editor.
+    /// Saves under persistentDataPath, where ReadContents reads.
     /// </summary>
     public void SaveContents(string text)
 {
-    using (var stream = new FileStream(Environment.CurrentDirectory + FILE_PATH, FileMode.Create))
+    Directory.CreateDirectory(Path.GetDirectoryName(Application.persistentDataPath + FILE_PATH));
+    using (var stream = new FileStream(Application.persistentDataPath + FILE_PATH, FileMode.Create))
     {
         Debug.Log(text);
         using (var writer = new BinaryWriter(stream))

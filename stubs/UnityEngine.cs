@@ -465,7 +465,7 @@ namespace UnityEngine
     public static class Application
     {
         public static string dataPath { get { return Environment.CurrentDirectory + "/Assets"; } }
-        public static string persistentDataPath { get { return Environment.CurrentDirectory; } }
+        public static string persistentDataPath { get { return Environment.CurrentDirectory + "/PersistentData"; } }
         public static int targetFrameRate { get; set; } = -1;
     }
 
