@@ -19,13 +19,38 @@ public static class Program
     public static void Main(string[] args)
     {
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-        Host.sceneBuilder = Scenes.Build;
-        Host.OpenScene(args.Length > 0 ? args[0] : "Logo");
+        Open(args.Length > 0 ? args[0] : "Logo");
         string line;
         while ((line = Console.ReadLine()) != null)
         {
             Console.Write(Run(line));
         }
+    }
+
+    /// <summary>
+    /// Opens the named scene, built by Scenes.
+    /// </summary>
+    public static void Open(string scene)
+    {
+        Host.sceneBuilder = Scenes.Build;
+        Host.OpenScene(scene);
+    }
+
+    /// <summary>
+    /// Runs frames for the given seconds.
+    /// </summary>
+    public static void Wait(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Host.RunFrame(FrameTime);
+    }
+
+    /// <summary>
+    /// The mouse button goes down for one frame.
+    /// </summary>
+    public static void Tap()
+    {
+        Host.PressMouseButton();
+        Host.RunFrame(FrameTime);
     }
 
     /// <summary>
@@ -39,12 +64,11 @@ public static class Program
         int n;
         if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
         {
-            for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Host.RunFrame(FrameTime);
+            Wait(seconds);
         }
         else if (line.Trim() == "tap")
         {
-            Host.PressMouseButton();
-            Host.RunFrame(FrameTime);
+            Tap();
         }
         else if (words.Length == 3 && command == "click gun" && int.TryParse(words[2], out n))
         {

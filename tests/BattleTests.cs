@@ -12,7 +12,7 @@ public class BattleTests
         PlayerPrefs.DeleteAll();
         InfoPlayer.Instance.Stage = stage;
         InfoPlayer.Instance.SelectedGun = gun;
-        Frames.Open("Battle");
+        Program.Open("Battle");
         Host.RunFrame(Program.FrameTime);
     }
 
@@ -24,7 +24,7 @@ public class BattleTests
     static void AimAndTap(float degrees)
     {
         game.playerEntity.ReplaceRotation(Quaternion.Euler(0, degrees, 0));
-        Frames.Tap();
+        Program.Tap();
     }
 
     static void AssertNear(Vector3 expected, Vector3 actual)
@@ -79,13 +79,13 @@ public class BattleTests
         var target = All(GameMatcher.Enemy)[0];
         var view = target.view.gameObject;
 
-        Frames.Tap();
+        Program.Tap();
         Assert.Equal(4, game.levelPlayerShoot.value);
         Assert.True(game.playerEntity.hasPausePlayerRotate);
         var bullet = All(GameMatcher.Bullet).Single();
         Assert.Equal("Player", bullet.property.value);
 
-        Frames.Run(0.4f);
+        Program.Wait(0.4f);
         Assert.False(target.isEnabled);
         Assert.True(view == null);
         Assert.Equal(2, All(GameMatcher.Enemy).Length);
@@ -96,7 +96,7 @@ public class BattleTests
         Assert.Equal("+3", All(GameMatcher.TextMesh).Single().textMesh.value);
         Assert.Equal(1, game.fever.count);
 
-        Frames.Run(2f);
+        Program.Wait(2f);
         Assert.Empty(All(GameMatcher.TimerDestroy));
         Assert.Equal(All(GameMatcher.Asset).Length, GameObject.Find(Consts.GAMEOBJECTCONTAINER).transform.childCount);
     }
@@ -128,17 +128,17 @@ public class BattleTests
     {
         Start(1);
         AimAndTap(60);
-        Frames.Tap();
+        Program.Tap();
         Assert.Equal(4, game.levelPlayerShoot.value);
 
-        Frames.Run(Consts.COOLDOWN);
+        Program.Wait(Consts.COOLDOWN);
         Assert.False(game.playerEntity.hasPausePlayerRotate);
-        Frames.Tap();
+        Program.Tap();
         Assert.Equal(3, game.levelPlayerShoot.value);
 
-        Frames.Run(Consts.COOLDOWN);
+        Program.Wait(Consts.COOLDOWN);
         game.ReplaceLevelPlayerShoot(0);
-        Frames.Tap();
+        Program.Tap();
         Assert.Equal(0, game.levelPlayerShoot.value);
         Assert.False(game.playerEntity.hasPausePlayerRotate);
     }
@@ -152,7 +152,7 @@ public class BattleTests
         Assert.Single(All(GameMatcher.Bullet));
         Assert.Single(All(GameMatcher.CreateBullet));
 
-        Frames.Run(rifle.timeBetweenBullets);
+        Program.Wait(rifle.timeBetweenBullets);
         var bullets = All(GameMatcher.Bullet);
         Assert.Equal(rifle.bulletsByShoot, bullets.Length);
         Assert.Empty(All(GameMatcher.CreateBullet));
@@ -168,16 +168,16 @@ public class BattleTests
         foreach (var degrees in new[] { 0, 120, 240 })
         {
             AimAndTap(degrees);
-            Frames.Run(0.4f);
+            Program.Wait(0.4f);
         }
         Assert.Equal(3, game.score.value);
         Assert.True(game.fever.active);
         Assert.Equal(Consts.GSPEEDFEVER, game.gameSpeed.value);
         AssertNear(Consts.CENTEROFARENA, All(GameMatcher.FxFeverAura).Single().position.value);
-        Frames.Tap();
+        Program.Tap();
         Assert.Equal("Bullets/BulletFever", All(GameMatcher.Bullet).Single().asset.name);
 
-        Frames.Run(1f);
+        Program.Wait(1f);
         Assert.Equal(2, InfoPlayer.Instance.Stage);
         Assert.Same(Consts.LEVELS[1], game.gameLevel.value);
         Assert.False(game.fever.active);
@@ -199,13 +199,13 @@ public class BattleTests
         Start(2);
         var controller = Object.FindObjectOfType<GameController>();
         AimAndTap(90);
-        Frames.Run(0.3f);
+        Program.Wait(0.3f);
         Assert.Empty(All(GameMatcher.Hostage));
         Assert.Equal(EnumDict.GameState.GameOver, game.gameState.value);
         Assert.True(game.hasChangeToGameOver);
         Assert.Equal(0, game.score.value);
 
-        Frames.Run(Consts.TIMERBEFORGAMEOVER);
+        Program.Wait(Consts.TIMERBEFORGAMEOVER);
         Assert.True(controller == null);
         Assert.Equal("Battle", SceneManager.GetActiveScene().name);
         Host.RunFrame(Program.FrameTime);
@@ -219,17 +219,17 @@ public class BattleTests
     {
         Start(1);
         game.ReplaceLevelPlayerShoot(0);
-        Frames.Run(0.1f);
+        Program.Wait(0.1f);
         var bullets = All(GameMatcher.Bullet);
         Assert.Equal(3, bullets.Length);
         Assert.All(bullets, b => Assert.Equal("Bullets/BulletEnemies", b.asset.name));
 
-        Frames.Run(0.4f);
+        Program.Wait(0.4f);
         Assert.False(game.isPlayer);
         Assert.Equal(EnumDict.GameState.GameOver, game.gameState.value);
         Assert.Equal(0, InfoPlayer.Instance.Wallet);
 
-        Frames.Run(Consts.TIMERBEFORGAMEOVER + 0.1f);
+        Program.Wait(Consts.TIMERBEFORGAMEOVER + 0.1f);
         Assert.Equal(EnumDict.GameState.Playing, game.gameState.value);
         Assert.Equal(5, game.levelPlayerShoot.value);
         Assert.True(game.isPlayer);
@@ -242,7 +242,7 @@ public class BattleTests
         var snake = All(GameMatcher.Enemy)[0];
         Assert.Equal("Perso/Snake", snake.asset.name);
 
-        Frames.Run(1f);
+        Program.Wait(1f);
         // The start's frame and thirty more, at 30 degrees a second.
         float travelled = 30f * 31 * Program.FrameTime;
         AssertNear(OnCircle(travelled, 11), snake.position.value);

@@ -37,12 +37,12 @@ public class PlayerProgressTests
     [Fact]
     public void SingletonFindsTheScenesComponentElseMakesOneNamedAfterItsType()
     {
-        Frames.Open("Logo");
+        Program.Open("Logo");
         var made = InfoPlayer.Instance;
         Assert.Equal("InfoPlayer", made.name);
         Assert.Same(made, InfoPlayer.Instance);
 
-        Frames.Open("Logo");
+        Program.Open("Logo");
         var placed = new GameObject("Placed").AddComponent<InfoPlayer>();
         Assert.Same(placed, InfoPlayer.Instance);
     }

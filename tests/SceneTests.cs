@@ -36,17 +36,17 @@ public class SceneTests
     [Fact]
     public void TheLogoFadesInStaysFadesOutThenTheBattleLoads()
     {
-        Frames.Open("Logo");
+        Program.Open("Logo");
         var fade = Find<Image>("ImgFade");
         Assert.Equal(1f, fade.color.a);
-        Frames.Run(0.3f);
+        Program.Wait(0.3f);
         Assert.Equal(0f, fade.color.a);
-        Frames.Run(2.35f);
+        Program.Wait(2.35f);
         Assert.Equal(0f, fade.color.a);
-        Frames.Run(0.3f);
+        Program.Wait(0.3f);
         Assert.InRange(fade.color.a, 0.5f, 0.99f);
         Assert.Equal("Logo", SceneManager.GetActiveScene().name);
-        Frames.Run(0.1f);
+        Program.Wait(0.1f);
         Assert.Equal("Battle", SceneManager.GetActiveScene().name);
         Host.RunFrame(Program.FrameTime);
         Assert.True(Contexts.sharedInstance.game.isPlayer);
@@ -58,7 +58,7 @@ public class SceneTests
         InfoPlayer.Instance.Wallet = 30;
         InfoPlayer.Instance.UnlockGun(1);
         InfoPlayer.Instance.SelectedGun = 1;
-        Frames.Open("Guns");
+        Program.Open("Guns");
 
         var guns = new JsonReaderWriter().GetJsonFromFileToList<Gun>("JSON/Guns");
         var buttons = Buttons();
@@ -78,7 +78,7 @@ public class SceneTests
     public void SelectingAnOwnedGunMovesTheFrame()
     {
         InfoPlayer.Instance.UnlockGun(2);
-        Frames.Open("Guns");
+        Program.Open("Guns");
         var buttons = Buttons();
         Assert.True(Framed(buttons[0]));
 
@@ -95,7 +95,7 @@ public class SceneTests
     public void BuyingALockedGunChargesOnceUnlocksSelectsAndCloses()
     {
         InfoPlayer.Instance.Wallet = 40;
-        Frames.Open("Guns");
+        Program.Open("Guns");
         var buttons = Buttons();
 
         buttons[3].OnClickBtnSkin();
@@ -123,15 +123,15 @@ public class SceneTests
     [Fact]
     public void BackFadesInThenLoadsTheBattle()
     {
-        Frames.Open("Guns");
-        Frames.Run(0.3f);
+        Program.Open("Guns");
+        Program.Wait(0.3f);
         var gunsManager = Object.FindObjectOfType<GunsManager>();
         Assert.Null(GameObject.Find("ImgFade"));
 
         gunsManager.OnButtonBack();
-        Frames.Run(0.1f);
+        Program.Wait(0.1f);
         Assert.InRange(Find<Image>("ImgFade").color.a, 0.1f, 0.9f);
-        Frames.Run(0.2f);
+        Program.Wait(0.2f);
         Assert.Equal("Battle", SceneManager.GetActiveScene().name);
         Host.RunFrame(Program.FrameTime);
         Assert.True(Contexts.sharedInstance.game.isPlayer);
