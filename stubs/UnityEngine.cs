@@ -623,7 +623,7 @@ namespace UnityEngine
         public static void OpenScene(string name)
         {
             pendingScene = null;
-            foreach (var gameObject in GameObject.InScene().Where(g => g.transform.parent == null)) Object.Destroy(gameObject);
+            foreach (var gameObject in SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects()) Object.Destroy(gameObject);
             activeScene = name;
             sceneBuilder(name);
         }
